@@ -1,0 +1,29 @@
+using LANBERO.Domain.Common;
+using LANBERO.Domain.Web.Entities.UserAggregate;
+using LANBERO.Shared.Enums;
+
+namespace LANBERO.Domain.Web.Entities.RoleAggregate
+{
+    public class UserRoleMapping : AggregateRoot
+    {
+        private UserRoleMapping() { }
+
+        public static UserRoleMapping Create(User user, UserRoleType userRoleType)
+        {
+            return new()
+            {
+                User = user,
+                RoleId = userRoleType.Id,
+                UserId = user.Id
+            };
+        }
+
+        public Guid UserId { get; private set; }
+        public int RoleId { get; private set; }
+        public User User { get; private set; }
+        public UserRole Role { get; private set; }
+
+
+
+    }
+}
