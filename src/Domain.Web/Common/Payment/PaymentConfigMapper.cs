@@ -1,3 +1,4 @@
+using Newtonsoft.Json;
 using LANBERO.Domain.Web.Entities;
 using LANBERO.Domain.Web.Entities.PaymentAggregate;
 using LANBERO.Shared.Payment.Models;
@@ -11,5 +12,15 @@ namespace LANBERO.Domain.Web.Common.Payment
 
     public partial class PaymentConfigMapper : IPaymentConfigMapper
     {
+        public PaymentConfigBox Map(BasePayment payment)
+        {
+            var name = payment.GetType().Name;
+            return new PaymentConfigBox(name, JsonConvert.SerializeObject(payment))
+            {
+                PaymentName = name,
+                ShowAsOption = payment.ShowAsOption,
+                PaymentType = payment.PaymentType
+            };
+        }
     }
 }

@@ -1,6 +1,5 @@
 using System.Security.Cryptography;
 using LANBERO.Domain.Common;
-using LANBERO.Domain.Resources;
 
 namespace LANBERO.Domain.Web.Entities.UserAggregate
 {

@@ -1,0 +1,6 @@
+namespace LANBERO.Domain.ValueObjects
+{
+    public class LocationData
+    {
+    }
+}

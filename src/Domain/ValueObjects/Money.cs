@@ -1,0 +1,4 @@
+namespace LANBERO.Domain.ValueObjects
+{
+    public record Money(decimal Amount, string Currency);
+}

@@ -1,0 +1,8 @@
+namespace LANBERO.Shared.Enums
+{
+    public enum BillingCycle
+    {
+        Monthly,
+        Yearly
+    }
+}

@@ -1,0 +1,6 @@
+namespace LANBERO.Shared.Enums
+{
+    public enum OrganisationTypeId
+    {
+    }
+}
