@@ -26,6 +26,7 @@ namespace LANBERO.Domain.Web.Tests
             Assert.Equal(new[] { first, second }, organisation.Admins.Select(a => a.Admin));
 
             Assert.Throws<ArgumentException>(() => new UserOrganisation(""));
+            Assert.NotEqual(organisation.WebHookApiKey, new UserOrganisation("Acme").WebHookApiKey);
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Security.Cryptography;
 using LANBERO.Domain.Common;
 using LANBERO.Domain.Guards;
 using LANBERO.Domain.ValueObjects;
@@ -18,7 +19,7 @@ public class UserOrganisation : DomainEntity
     {
         Guard.Against.NullOrEmpty(name);
         Name = name;
-        WebHookApiKey = "12345667";
+        WebHookApiKey = Convert.ToHexString(RandomNumberGenerator.GetBytes(32));
         ExternalUserId = "986696969";
     }
 
