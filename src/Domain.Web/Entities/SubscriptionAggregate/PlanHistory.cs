@@ -32,7 +32,7 @@ namespace LANBERO.Domain.Web.Entities.SubscriptionAggregate
         public void EndPlan() => EndDate = DateTimeOffset.UtcNow;
         public void SetBillingCycle(BillingCycle billingCycle) => this.BillingCycle = billingCycle;
 
-        public void SetModey(Money money) => this.Money = money;
+        public void SetMoney(Money money) => this.Money = money;
 
         public void SetRenewalDay(int day) => this.RenewalDay = day < 1 ? 1 : day > 31 ? 31 : day;
 
