@@ -19,16 +19,15 @@ namespace LANBERO.Domain.Web.Common.Payment
         public PaymentGateway Create(PaymentConfig paymentEntity)
         {
             var type = _gatewayTypes[paymentEntity.PaymentGateWayName];
-            var gateway = JsonConvert.DeserializeObject(paymentEntity.Data, type);
-            return (PaymentGateway)gateway;
+            return (PaymentGateway)JsonConvert.DeserializeObject(paymentEntity.Data, type);
         }
 
-        public PaymentGatewayFactory(Assembly integrationEventAssembly)
+        public PaymentGatewayFactory(Assembly paymentGatewayAssembly)
         {
             var baseGatewayType = typeof(PaymentGateway);
 
             _gatewayTypes =
-                  ( from type in integrationEventAssembly.GetTypes()
+                  ( from type in paymentGatewayAssembly.GetTypes()
                     where baseGatewayType.IsAssignableFrom(type)
                     select type)
                       .ToDictionary(type => type.Name);
